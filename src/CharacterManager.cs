@@ -99,7 +99,7 @@ namespace GigaShooter
 				{
 					// Bullets live in a 50-slot ring, and a new volley overwrites the oldest
 					// slots. bulletIdx only grows and is always reduced with %.
-					bullets[(bulletIdx + i) % Bullet.BULLET_NUM] = new Bullet( points[i].X, points[i].Y, timeSec );
+					bullets[(bulletIdx + bulletShot) % Bullet.BULLET_NUM] = new Bullet( points[i].X, points[i].Y, timeSec );
 					bulletShot++;
 				}
 			}
