@@ -133,6 +133,7 @@ namespace GigaShooter
 			// Clearing to Transparent under the clip blanks only that 16x16 cell.
 			g.Clear( Color.Transparent );
 			g.ResetClip();
+			region.Dispose();
 		}
 	}
 }

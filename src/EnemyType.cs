@@ -45,6 +45,7 @@ namespace GigaShooter
 					}
 				}
 			}
+			bmp.Dispose();
 			this.lifeTimeSec = lifeTimeSec;
 			this.score = score;
 			// Subclasses set hard to make hits cost the bullet without damage.

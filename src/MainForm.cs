@@ -65,7 +65,6 @@ namespace GigaShooter
 			Assembly myAssembly = Assembly.GetExecutingAssembly();
 			Stream myStream = myAssembly.GetManifestResourceStream("GigaShooter.Images.title_back.png");
 			this.titleBackImg = Image.FromStream( myStream );
-			myStream.Close();
 
 			backScroll = 0;
 			bmp = new Bitmap( this.Width, this.Height );

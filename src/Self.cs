@@ -34,7 +34,6 @@ namespace GigaShooter
             Assembly asm = Assembly.GetExecutingAssembly();
             System.IO.Stream st = asm.GetManifestResourceStream("GigaShooter.Images.self.png");
             img = Image.FromStream(st);
-            st.Close();
 
             Bitmap btm = new Bitmap(img);
             // A partial last tile still counts, so a 330-pixel-wide image gives 21 columns. maxW
@@ -58,6 +57,7 @@ namespace GigaShooter
                             if (btm.GetPixel(k, m).A > 0)
                                 alivess[i, j] = true;
                 }
+            btm.Dispose();
 
             g = Graphics.FromImage(img);
 
@@ -159,6 +159,7 @@ namespace GigaShooter
             g.SetClip(rect);
             g.Clear(Color.Transparent);
             g.ResetClip();
+            reg.Dispose();
 
             // Shrink the movement bounds while the edge column or row is fully shot away, so the
             // ship can slide that empty part past the screen edge. Each loop only starts if the

@@ -51,6 +51,7 @@ namespace GigaShooter.Slide {
 				int alpha = (int)( (255.0) * (this.startTimeSec + 1.0 - timeSec) / 1.0);
 				Brush brush = new SolidBrush( Color.FromArgb(alpha, 0, 0, 0));
 				buffer.FillRectangle(brush, 0, 0, Program.WINDOW_WIDTH, Program.WINDOW_HEIGHT);
+				brush.Dispose();
 			}
 			// Fade-out: during the last second the overlay alpha rises toward 255. It must be
 			// drawn after the image to darken it.
@@ -58,6 +59,7 @@ namespace GigaShooter.Slide {
 				int alpha = (int)( (255.0) * (timeSec - this.endTimeSec + 1.0) / 1.0);
 				Brush brush = new SolidBrush( Color.FromArgb(alpha, 0, 0, 0));
 				buffer.FillRectangle(brush, 0, 0, Program.WINDOW_WIDTH, Program.WINDOW_HEIGHT);
+				brush.Dispose();
 			}
 		}
 	}
@@ -93,6 +95,7 @@ namespace GigaShooter.Slide {
 			}
 			Brush brush = new SolidBrush( Color.FromArgb(alpha, this.r, this.g, this.b));
 			buffer.DrawString(this.text, this.font, brush, new Point((int)currentX, (int)currentY));
+			brush.Dispose();
 		}
 	}
 	/// <summary>

@@ -58,6 +58,9 @@ namespace GigaShooter.Sound
 				this.strm.Init();
 				this.wc = new WaveChannel32(strm);
 				this.wc.PadWithZeroes = false;
+				if (this.audioOutput != null) {
+					this.audioOutput.Dispose();
+				}
                 this.audioOutput = new DirectSoundOut();
                 this.audioOutput.Init(wc);
                 this.audioOutput.Play();

@@ -117,7 +117,7 @@ namespace GigaShooter.Stages
             // The caption timing of 60 comes before the boss timing of 65.
             msgList.Add(new TextMsg(450, 200, "＼ ボスですよ ／", 60, 4));
 
-            var imgBOSS = EnemyImpls.SECOND_STAGE_BOSS.GetImage();
+            var imgBOSS = EnemyImpls.THIRD_STAGE_BOSS.GetImage();
             // x is 864 - 250 = 614. The same instance is also added to enemyList.
             boss = new Enemy(出現位置X - 250, 243 - imgBOSS.Height / 2, 65, EnemyImpls.THIRD_STAGE_BOSS);
             enemyList.Add(boss);

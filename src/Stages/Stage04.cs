@@ -161,7 +161,7 @@ namespace GigaShooter.Stages
             enemyList.Add(new Enemy(出現位置X, 32 * 7, 80 + 0.5, EnemyImpls.BLOCK));
             enemyList.Add(new Enemy(出現位置X, 32 * 8, 80 - 0.75, EnemyImpls.BLOCK));
             enemyList.Add(new Enemy(出現位置X, 32 * 8, 80 - 0.5, EnemyImpls.BLOCK));
-            enemyList.Add(new Enemy(出現位置X, 32 * 8, 80 + 0.55, EnemyImpls.BLOCK));
+            enemyList.Add(new Enemy(出現位置X, 32 * 8, 80 + 0.5, EnemyImpls.BLOCK));
             enemyList.Add(new Enemy(出現位置X, 32 * 8, 80 + 0.75, EnemyImpls.BLOCK));
             enemyList.Add(new Enemy(出現位置X, 32 * 9, 80 - 0.5, EnemyImpls.BLOCK));
             enemyList.Add(new Enemy(出現位置X, 32 * 9, 80 - 0.25, EnemyImpls.BLOCK));
