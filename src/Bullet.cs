@@ -48,9 +48,8 @@ namespace GigaShooter
 			{
 				return false;
 			}
-			// 864 is the window width (32 * 27). x changes only in GetXy, so this check uses the
-			// last computed position.
-			if( x >= 32 * 27 )
+			// x changes only in GetXy, so this check uses the last computed position.
+			if( x >= Program.WINDOW_WIDTH )
 			{
 				alive = false;
 			}

@@ -20,7 +20,7 @@ namespace GigaShooter
 		/// <summary>
 		/// A lifetime of 99,999,999 s keeps a boss alive until it is beaten.
 		/// </summary>
-		public static EnemyType FIRST_STAGE_BOSS = new CosSin( "turtle.png", 99999999, 10000, 30, 2.8, 6, 32 * 27, 179, 10 );
+		public static EnemyType FIRST_STAGE_BOSS = new CosSin( "turtle.png", 99999999, 10000, 30, 2.8, 6, Program.WINDOW_WIDTH, 179, 10 );
 		public static EnemyType FIRST_STAGE_BOSS_BARRIER1( double phase ) { return new CosSinBarrier( "turtle_small.png", 99999999, 200, FIRST_STAGE_BOSS, 4, phase, 80 * 1.125 ); }
 		public static EnemyType FIRST_STAGE_BOSS_BARRIER2( double phase ) { return new CosSinBarrier( "turtle_small.png", 99999999, 200, FIRST_STAGE_BOSS, 8, phase, 80 * 1.5625 ); }
 		public static EnemyType ORANGE_EYE = new Straight( "eye_orange.png", 8, 100, 80 * 4 );

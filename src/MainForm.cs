@@ -52,9 +52,8 @@ namespace GigaShooter
 		public MainForm()
 		{
 			FormBorderStyle = FormBorderStyle.None;
-			// The window is 27x15 tiles of 32 px, or 864x480, and these products are repeated
-			// throughout.
-			this.Width = 32 * 27;
+			// The window is Program.WINDOW_WIDTH (864 px) wide and 15 tiles of 32 px (480 px) high.
+			this.Width = Program.WINDOW_WIDTH;
 			this.Height = 32 * 15;
 			this.Paint +=new PaintEventHandler( Form1_Paint );
 			this.MouseDown +=new MouseEventHandler( Form1_MouseDown );
@@ -169,7 +168,7 @@ namespace GigaShooter
 				// beginning.
 				return -this.timeSec;
 			}
-			buffer.DrawImage( titleBackImg, 0, 0, 32 * 27, 32 * 15 );
+			buffer.DrawImage( titleBackImg, 0, 0, Program.WINDOW_WIDTH, 32 * 15 );
 			graph.DrawImage( bmp, 0, 0 );
 			return 0;
 		}
@@ -179,16 +178,16 @@ namespace GigaShooter
 			this.timeSec = timeSec;
 
 			backScroll += SCROLL_DIFF;
-			if( backScroll >= (32 * 27) )
+			if( backScroll >= Program.WINDOW_WIDTH )
 			{
-				backScroll -= 32 * 27;
+				backScroll -= Program.WINDOW_WIDTH;
 			}
-			buffer.FillRectangle( BG_BRUSH, 0, 0, 32 * 27, 32 * 15 );
+			buffer.FillRectangle( BG_BRUSH, 0, 0, Program.WINDOW_WIDTH, 32 * 15 );
 			for( int i = 0; i < STAR_NUM; i++ )
 			{
 				// 32 stars sit 27 px apart across 864 px, scroll 2 px per frame and wrap around. y
 				// steps by 135 mod 480; for example, star 4 is at 540 - 480 = 60.
-				int x = (32 * 27 - backScroll + i * 32 * 27 / STAR_NUM) % (32 * 27);
+				int x = (Program.WINDOW_WIDTH - backScroll + i * Program.WINDOW_WIDTH / STAR_NUM) % Program.WINDOW_WIDTH;
 				int y = (i * 135) % (32 * 15);
 				buffer.FillEllipse( BG_STAR_BRUSH, new Rectangle( x - 2, y - 2, 4, 4 ) );
 			}
@@ -320,7 +319,7 @@ namespace GigaShooter
 					return -this.timeSec;
 				}
 			}
-			buffer.FillRectangle( STAGE_CLEAR_BRUSH, 0, 0, 32 * 27, 32 * 15 );
+			buffer.FillRectangle( STAGE_CLEAR_BRUSH, 0, 0, Program.WINDOW_WIDTH, 32 * 15 );
 			buffer.DrawString( "STAGE " + charMgr.GetStage() + " CLEAR !", MSG_FONT, TEXT_BRUSH, new Point( 235, 200 ) );
 			graph.DrawImage( bmp, 0, 0 );
 			return 0;
@@ -337,7 +336,7 @@ namespace GigaShooter
 				destroyedTime = -1;
 				return -this.timeSec;
 			}
-			buffer.FillRectangle( STAGE_CLEAR_BRUSH, 0, 0, 32 * 27, 32 * 15 );
+			buffer.FillRectangle( STAGE_CLEAR_BRUSH, 0, 0, Program.WINDOW_WIDTH, 32 * 15 );
 			buffer.DrawString( "DESTROYED", MSG_FONT, TEXT_BRUSH, new Point( 250, 200 ) );
 			graph.DrawImage( bmp, 0, 0 );
 			return 0;

@@ -76,9 +76,9 @@ namespace GigaShooter
         {
             // A move that would cross the 864x486 area is dropped whole, not clamped, so the ship
             // may stop short of the edge by up to one step.
-            if ((dx < 0 && x + dx + minW >= 0) || (dx > 0 && x + dx + maxW <= 864))
+            if ((dx < 0 && x + dx + minW >= 0) || (dx > 0 && x + dx + maxW <= Program.WINDOW_WIDTH))
                 x += dx;
-            if ((dy < 0 && y + dy + minH >= 0) || (dy > 0 && y + dy + maxH <= 486))
+            if ((dy < 0 && y + dy + minH >= 0) || (dy > 0 && y + dy + maxH <= Program.WINDOW_HEIGHT))
                 y += dy;
         }
 

@@ -5,7 +5,7 @@ namespace GigaShooter.Stages {
         public Stage01() {
             // Every enemy in this stage starts at this x; the only change is the +48 steps in the
             // first zigzag rows.
-            int x0 = 864;
+            int x0 = Program.WINDOW_WIDTH;
             // Shown from 3.0 up to but not including 7.0 seconds, so it clears before the first
             // wave at 10.0.
             msgList.Add(new TextMsg( 250, 200, "STAGE 1 ウサギとカメ", 3, 4) );

@@ -7,7 +7,7 @@ namespace GigaShooter.Stages
     {
         public Stage02()
         {
-            var 出現位置X = 864;
+            var 出現位置X = Program.WINDOW_WIDTH;
 
             msgList.Add(new TextMsg(250, 200, "STAGE 2 合体", 3, 4));
 

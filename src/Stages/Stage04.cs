@@ -9,7 +9,7 @@ namespace GigaShooter.Stages
         public Stage04()
         {
             // Every entry spawns at this x; only height and timing vary.
-            var 出現位置X = 864;
+            var 出現位置X = Program.WINDOW_WIDTH;
 
             msgList.Add(new TextMsg(250, 200, "STAGE 4 奥の細道", 3, 4));
 
