@@ -150,7 +150,7 @@ namespace GigaShooter
 								// the enemy's full 16x16 cell j,k. Example: with the enemy at
 								// x=200, cell 1 spans 216..232, so a bullet at x=224 hits (228 <
 								// 232) and one at x=228 misses.
-								if( (bulletXy.X + 4 < enemyXy.X + (j + 1) * 16) && (enemyXy.X + j *16 < bulletXy.X + bullet.GetWidth() - 4) && (bulletXy.Y + 4 < enemyXy.Y + (k+1) * 16) && (enemyXy.Y + k * 16 < bulletXy.Y + bullet.GetHeight() - 4) )
+								if( (bulletXy.X + Program.MARGIN < enemyXy.X + (j + 1) * Program.UNIT) && (enemyXy.X + j *Program.UNIT < bulletXy.X + bullet.GetWidth() - Program.MARGIN) && (bulletXy.Y + Program.MARGIN < enemyXy.Y + (k+1) * Program.UNIT) && (enemyXy.Y + k * Program.UNIT < bulletXy.Y + bullet.GetHeight() - Program.MARGIN) )
 								{
 									bullet.Destroy();
 									// The bullet is spent even when the hit does no damage.
@@ -210,7 +210,7 @@ namespace GigaShooter
 										// The ship cell i,j is shrunk by 4 px on each side,
 										// leaving an 8x8 core, and tested against the enemy's full
 										// cell k,l. Both cells are lost unless the enemy is hard.
-										if( (self.GetX() + i * 16 + 4 < enemyXy.X + (k + 1) * 16) && (enemyXy.X + k * 16 < self.GetX() + (i + 1) * 16 - 4) && (self.GetY() + j * 16 + 4 < enemyXy.Y + (l + 1) * 16) && (enemyXy.Y + l * 16 < self.GetY() + (j + 1) * 16 - 4) )
+										if( (self.GetX() + i * Program.UNIT + Program.MARGIN < enemyXy.X + (k + 1) * Program.UNIT) && (enemyXy.X + k * Program.UNIT < self.GetX() + (i + 1) * Program.UNIT - Program.MARGIN) && (self.GetY() + j * Program.UNIT + Program.MARGIN < enemyXy.Y + (l + 1) * Program.UNIT) && (enemyXy.Y + l * Program.UNIT < self.GetY() + (j + 1) * Program.UNIT - Program.MARGIN) )
 										{
 											self.Destroy( i, j );
 											destroyed = true;
@@ -256,7 +256,7 @@ namespace GigaShooter
 								// The item box is used whole, and only the ship cell shrinks.
 								// Sound and Process run once for each live ship cell that overlaps
 								// the item while it is still alive.
-								if( (self.GetX() + i * 16 + 4 < itemXy.X + item.GetWidth()) && (itemXy.X < self.GetX() + (i + 1) * 16 - 4) && (self.GetY() + j * 16 + 4 < itemXy.Y + item.GetHeight()) && (itemXy.Y < self.GetY() + (j + 1) * 16 - 4) )
+								if( (self.GetX() + i * Program.UNIT + Program.MARGIN < itemXy.X + item.GetWidth()) && (itemXy.X < self.GetX() + (i + 1) * Program.UNIT - Program.MARGIN) && (self.GetY() + j * Program.UNIT + Program.MARGIN < itemXy.Y + item.GetHeight()) && (itemXy.Y < self.GetY() + (j + 1) * Program.UNIT - Program.MARGIN) )
 								{
 									soundMgr.Play( item.GetSound() );
 									item.Process( self );

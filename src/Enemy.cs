@@ -127,7 +127,7 @@ namespace GigaShooter
 		public void Destroy( int i, int j )
 		{
 			alivess[i, j] = false;
-			Rectangle rect = new Rectangle( i * 16, j * 16, 16, 16 );
+			Rectangle rect = new Rectangle( i * Program.UNIT, j * Program.UNIT, Program.UNIT, Program.UNIT );
 			Region region = new Region( rect );
 			g.SetClip( rect );
 			// Clearing to Transparent under the clip blanks only that 16x16 cell.

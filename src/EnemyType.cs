@@ -23,17 +23,17 @@ namespace GigaShooter
 			Bitmap bmp = new Bitmap( this.img );
 			// Cells are 16 px, with the count rounded up. A 40x24 image gives 3x2 cells, with the
 			// last column 8 px wide.
-			this.width = (int)Math.Ceiling( img.Width / 16.0 );
-			this.height = (int)Math.Ceiling( img.Height / 16.0 );
+			this.width = (int)Math.Ceiling( img.Width / (double)Program.UNIT );
+			this.height = (int)Math.Ceiling( img.Height / (double)Program.UNIT );
 			this.defaultAlivess = new Boolean[this.width, this.height];
 			for( int i = 0; i < this.width; i++ )
 			{
 				for( int j = 0; j < this.height; j++ )
 				{
 					this.defaultAlivess[i, j] = false;
-					for( int k = i * 16; k < (i + 1) * 16 && k < this.img.Width && !this.defaultAlivess[i, j]; k++ )
+					for( int k = i * Program.UNIT; k < (i + 1) * Program.UNIT && k < this.img.Width && !this.defaultAlivess[i, j]; k++ )
 					{
-						for( int l = j * 16; l < (j + 1) * 16 && l < this.img.Height && !this.defaultAlivess[i, j]; l++ )
+						for( int l = j * Program.UNIT; l < (j + 1) * Program.UNIT && l < this.img.Height && !this.defaultAlivess[i, j]; l++ )
 						{
 							// A cell counts as alive if any of its pixels has nonzero alpha. The
 							// loops stop at the first such pixel.

@@ -38,13 +38,13 @@ namespace GigaShooter
             Bitmap btm = new Bitmap(img);
             // A partial last tile still counts, so a 330-pixel-wide image gives 21 columns. maxW
             // below ignores that partial column and gives 320.
-            width = (int)Math.Ceiling((double)img.Width / 16);
-            height = (int)Math.Ceiling((double)img.Height / 16);
+            width = (int)Math.Ceiling((double)img.Width / Program.UNIT);
+            height = (int)Math.Ceiling((double)img.Height / Program.UNIT);
 
             minW = 0;
-            maxW = img.Width - img.Width % 16;
+            maxW = img.Width - img.Width % Program.UNIT;
             minH = 0;
-            maxH = img.Height - img.Height % 16;
+            maxH = img.Height - img.Height % Program.UNIT;
 
             alivess = new bool[width, height];
             for (int i = 0; i < width; i++)
@@ -52,8 +52,8 @@ namespace GigaShooter
                 {
                     alivess[i, j] = false;
                     // A tile counts as alive if any of its pixels has non-zero alpha.
-                    for (int k = i * 16; k < (i + 1) * 16 && k < img.Width && !alivess[i, j]; k++)
-                        for (int m = j * 16; m < (j + 1) * 16 && m < img.Height && !alivess[i, j]; m++)
+                    for (int k = i * Program.UNIT; k < (i + 1) * Program.UNIT && k < img.Width && !alivess[i, j]; k++)
+                        for (int m = j * Program.UNIT; m < (j + 1) * Program.UNIT && m < img.Height && !alivess[i, j]; m++)
                             if (btm.GetPixel(k, m).A > 0)
                                 alivess[i, j] = true;
                 }
@@ -126,11 +126,11 @@ namespace GigaShooter
             {
                 // Gun 0 depends on tiles column 19, rows 6 and 7 (304/16, 96/16 to 127/16). The
                 // image needs at least 20 columns and 8 rows, or the index throws.
-                for (int w = 304; w < 320; w += 16)
+                for (int w = 304; w < 320; w += Program.UNIT)
                 {
-                    for (int h = 96; h < 128; h += 16)
+                    for (int h = 96; h < 128; h += Program.UNIT)
                     {
-                        if (alivess[w / 16, h / 16])
+                        if (alivess[w / Program.UNIT, h / Program.UNIT])
                             return true;
                     }
                 }
@@ -138,11 +138,11 @@ namespace GigaShooter
             else if (bulletIdx == 1)
             {
                 // Gun 1 uses column 19, rows 12 and 13, which needs at least 14 tile rows.
-                for (int w = 304; w < 320; w += 16)
+                for (int w = 304; w < 320; w += Program.UNIT)
                 {
-                    for (int h = 192; h < 224; h += 16)
+                    for (int h = 192; h < 224; h += Program.UNIT)
                     {
-                        if (alivess[w / 16, h / 16])
+                        if (alivess[w / Program.UNIT, h / Program.UNIT])
                             return true;
                     }
                 }
@@ -154,7 +154,7 @@ namespace GigaShooter
         public void Destroy(int i, int j)
         {
             alivess[i, j] = false;
-            Rectangle rect = new Rectangle(i * 16, j * 16, 16, 16);
+            Rectangle rect = new Rectangle(i * Program.UNIT, j * Program.UNIT, Program.UNIT, Program.UNIT);
             Region reg = new Region(rect);
             g.SetClip(rect);
             g.Clear(Color.Transparent);
@@ -164,21 +164,21 @@ namespace GigaShooter
             // Shrink the movement bounds while the edge column or row is fully shot away, so the
             // ship can slide that empty part past the screen edge. Each loop only starts if the
             // destroyed tile sits on the current edge, and it stops before min meets max.
-            for (int k = i; minW == k * 16 && minW < maxW && CheckCol(k); k++)
+            for (int k = i; minW == k * Program.UNIT && minW < maxW && CheckCol(k); k++)
             {
-                minW += 16;
+                minW += Program.UNIT;
             }
-            for (int k = i; maxW == (k + 1) * 16 && minW < maxW && CheckCol(k); k--)
+            for (int k = i; maxW == (k + 1) * Program.UNIT && minW < maxW && CheckCol(k); k--)
             {
-                maxW -= 16;
+                maxW -= Program.UNIT;
             }
-            for (int k = j; minH == k * 16 && minH < maxH && CheckRow(k); k++)
+            for (int k = j; minH == k * Program.UNIT && minH < maxH && CheckRow(k); k++)
             {
-                minH += 16;
+                minH += Program.UNIT;
             }
-            for (int k = j; maxH == (k + 1) * 16 && minH < maxH && CheckRow(k); k--)
+            for (int k = j; maxH == (k + 1) * Program.UNIT && minH < maxH && CheckRow(k); k--)
             {
-                maxH -= 16;
+                maxH -= Program.UNIT;
             }
         }
 
