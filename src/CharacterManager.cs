@@ -106,7 +106,7 @@ namespace GigaShooter
 			bulletIdx += bulletShot;
 			if(bulletShot > 0 )
 			{
-				soundMgr.Play( "bullet_self.wav" );
+				soundMgr.Play( SoundManager.BULLET );
 			}
 		}
 
@@ -158,13 +158,13 @@ namespace GigaShooter
 									// is now dead.
 									if( enemy.IsBulletProof( timeSec ) || enemy.IsHard() )
 									{
-										soundMgr.Play( "bullet_proof.wav" );
+										soundMgr.Play( SoundManager.BULLET_PROOF );
 										break;
 									}
 									else
 									{
 										enemy.Destroy( j, k );
-										soundMgr.Play( "bullet_hit.wav" );
+										soundMgr.Play( SoundManager.BULLET_HIT );
 									}
 									// Called for its side effect: IsAlive sets the beaten flag
 									// once no cell is left, and IsBeaten reads that flag. So the

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Reflection;
 using System.IO;
+using GigaShooter.Sound;
 
 namespace GigaShooter {
 	class Item {
@@ -76,7 +77,7 @@ namespace GigaShooter {
 			string itemSound = null;
 			switch (this.type) {
 				case Type.Power:
-					itemSound = "power.wav";
+					itemSound = SoundManager.ITEM_POWER;
 					break;
 			}
 			return itemSound;

@@ -87,15 +87,15 @@ namespace GigaShooter
 		public void StartTitle()
 		{
 			this.status = Status.Title;
-			soundMgr.Play("title.mp3");
+			soundMgr.Play(SoundManager.TITLE);
 		}
 
 		public void StartStage()
 		{
 			this.status = Status.Stage;
-			soundMgr.Stop( "title.mp3" );
-			soundMgr.Stop( "stage_clear.mp3" );
-			soundMgr.Play( "gs.mp3" );
+			soundMgr.Stop( SoundManager.TITLE );
+			soundMgr.Stop( SoundManager.STAGE_CLEAR );
+			soundMgr.Play( SoundManager.STAGE_BGM );
 			stageClearTime = -1;
 			destroyedTime = -1;
 			skipTimeSec = 0;
@@ -104,8 +104,8 @@ namespace GigaShooter
 		private void StartStageClear()
 		{
 			this.status = Status.StageClear;
-			soundMgr.Stop("gs.mp3");
-			soundMgr.Play("stage_clear.mp3");
+			soundMgr.Stop(SoundManager.STAGE_BGM);
+			soundMgr.Play(SoundManager.STAGE_CLEAR);
 		}
 
 		private void StartDestroyed()
@@ -118,7 +118,7 @@ namespace GigaShooter
 		{
 			this.endingShow = SlideShow.ENDING( charMgr.GetSelf().GetScore() );
 			this.status = Status.Ending;
-			this.soundMgr.Play( "ending.mp3" );
+			this.soundMgr.Play( SoundManager.ENDING );
 		}
 
 		public double UpdateForm( double timeSec )

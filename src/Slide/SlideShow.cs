@@ -47,16 +47,16 @@ namespace GigaShooter.Slide {
 			buffer.DrawImage(this.img, (float)currentX, (float)currentY, (float)width, (float)height);
 			// Fade-in: a black overlay is drawn over the image during the first second, and its
 			// alpha falls from 255 to 0. For example, 0.5 s in gives alpha 127.
-			if (timeSec < this.startTimeSec + 1.0) {
-				int alpha = (int)( (255.0) * (this.startTimeSec + 1.0 - timeSec) / 1.0);
+			if (timeSec < this.startTimeSec + FADE_TIME) {
+				int alpha = (int)( (255.0) * (this.startTimeSec + FADE_TIME - timeSec) / FADE_TIME);
 				Brush brush = new SolidBrush( Color.FromArgb(alpha, 0, 0, 0));
 				buffer.FillRectangle(brush, 0, 0, Program.WINDOW_WIDTH, Program.WINDOW_HEIGHT);
 				brush.Dispose();
 			}
 			// Fade-out: during the last second the overlay alpha rises toward 255. It must be
 			// drawn after the image to darken it.
-			if (timeSec > this.endTimeSec - 1.0) {
-				int alpha = (int)( (255.0) * (timeSec - this.endTimeSec + 1.0) / 1.0);
+			if (timeSec > this.endTimeSec - FADE_TIME) {
+				int alpha = (int)( (255.0) * (timeSec - this.endTimeSec + FADE_TIME) / FADE_TIME);
 				Brush brush = new SolidBrush( Color.FromArgb(alpha, 0, 0, 0));
 				buffer.FillRectangle(brush, 0, 0, Program.WINDOW_WIDTH, Program.WINDOW_HEIGHT);
 				brush.Dispose();
@@ -86,10 +86,10 @@ namespace GigaShooter.Slide {
 			int alpha;
 			// Text fades by its own alpha rather than an overlay, so the background behind it
 			// stays visible. For example, 0.25 s in gives alpha 63.
-			if (timeSec < this.startTimeSec + 1.0) {
-				alpha = (int)( (255.0) * (timeSec - this.startTimeSec) / 1.0);
-			} else if (timeSec > this.endTimeSec - 1.0) {
-				alpha = (int)( (255.0) * (this.endTimeSec - timeSec) / 1.0);
+			if (timeSec < this.startTimeSec + FADE_TIME) {
+				alpha = (int)( (255.0) * (timeSec - this.startTimeSec) / FADE_TIME);
+			} else if (timeSec > this.endTimeSec - FADE_TIME) {
+				alpha = (int)( (255.0) * (this.endTimeSec - timeSec) / FADE_TIME);
 			} else {
 				alpha = 255;
 			}
