@@ -169,7 +169,7 @@ namespace GigaShooter
 									// Called for its side effect: IsAlive sets the beaten flag
 									// once no cell is left, and IsBeaten reads that flag. So the
 									// score is added on the hit that clears the last cell.
-									bool alive = enemy.IsAlive( timeSec );
+									enemy.IsAlive( timeSec );
 									if( enemy.IsBeaten() )
 									{
 										self.AddScore( enemy.GetScore() );

@@ -94,9 +94,7 @@ namespace GigaShooter
 				return new Point();
 			}
 			Point p = type.dxy( timeSec - startTimeSec );
-			int x = this.x + p.X;
-			int y = this.y + p.Y;
-			return new Point( x, y );
+			return new Point( this.x + p.X, this.y + p.Y );
 		}
 
 		public Boolean IsBulletProof( double timeSec )
@@ -128,12 +126,10 @@ namespace GigaShooter
 		{
 			alivess[i, j] = false;
 			Rectangle rect = new Rectangle( i * Program.UNIT, j * Program.UNIT, Program.UNIT, Program.UNIT );
-			Region region = new Region( rect );
 			g.SetClip( rect );
 			// Clearing to Transparent under the clip blanks only that 16x16 cell.
 			g.Clear( Color.Transparent );
 			g.ResetClip();
-			region.Dispose();
 		}
 	}
 }

@@ -53,9 +53,7 @@ namespace GigaShooter
 			// t=1.5 gives (-125, 0) and t=3 gives (-250, 0).
 			if( timeSec < timeScaleSec )
 			{
-				int x = (int)(-xyScale * (timeSec / timeScaleSec));
-				int y = 0;
-				return new Point( x, y );
+				return new Point( (int)(-xyScale * (timeSec / timeScaleSec)), 0 );
 			}
 			// Second phase: move back right at the same rate while moving vertically. t=4.5 gives
 			// (-125, 125) before the sign flip, and t=6 gives (0, 250).

@@ -230,9 +230,7 @@ namespace GigaShooter
 					continue;
 				}
 				Point xy = bullet.GetXy( this.timeSec );
-				int x = xy.X;
-				int y = xy.Y;
-				buffer.DrawImage( bullet.GetImg(), x, y, bullet.GetWidth(), bullet.GetHeight() );
+				buffer.DrawImage( bullet.GetImg(), xy.X, xy.Y, bullet.GetWidth(), bullet.GetHeight() );
 			}
 			foreach( Enemy enemy in charMgr.GetEnemyList() )
 			{
@@ -241,10 +239,8 @@ namespace GigaShooter
 					continue;
 				}
 				Point xy = enemy.GetXy( this.timeSec );
-				int x = xy.X;
-				int y = xy.Y;
 				Image img = enemy.GetImg();
-				buffer.DrawImage( img, x, y, img.Width, img.Height );
+				buffer.DrawImage( img, xy.X, xy.Y, img.Width, img.Height );
 			}
 			charMgr.DestroyEnemies( timeSec, soundMgr );
 			charMgr.DestroySelfAndEnemies( timeSec, soundMgr );

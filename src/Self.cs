@@ -155,11 +155,9 @@ namespace GigaShooter
         {
             alivess[i, j] = false;
             Rectangle rect = new Rectangle(i * Program.UNIT, j * Program.UNIT, Program.UNIT, Program.UNIT);
-            Region reg = new Region(rect);
             g.SetClip(rect);
             g.Clear(Color.Transparent);
             g.ResetClip();
-            reg.Dispose();
 
             // Shrink the movement bounds while the edge column or row is fully shot away, so the
             // ship can slide that empty part past the screen edge. Each loop only starts if the

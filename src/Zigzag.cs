@@ -59,9 +59,7 @@ namespace GigaShooter
         /// Moves left at speed pixels per second. For example, speed 100 at 1.5 s gives x = -150.
         /// </summary>
         public override Point dxy(double timeSec) {
-            int x = (int)( -1.0 * this.speed * timeSec);
-            int y = 0;
-            return new Point(x, y);
+            return new Point((int)( -1.0 * this.speed * timeSec), 0);
         }
     }
 
@@ -209,9 +207,7 @@ namespace GigaShooter
 
 
         public override Point dxy(double timeSec) {
-			int x = (int)(-1.0 * this.speed * timeSec);
-            int y = 0;
-            return new Point(x,y);
+			return new Point((int)(-1.0 * this.speed * timeSec), 0);
         }
     }
 }

@@ -44,7 +44,7 @@ namespace GigaShooter.Slide {
 			double rate = (timeSec - this.startTimeSec) / (this.endTimeSec - this.startTimeSec);
 			double currentX = this.startPoint.X + rate * (this.endPoint.X - this.startPoint.X);
 			double currentY = this.startPoint.Y + rate * (this.endPoint.Y - this.startPoint.Y);
-			buffer.DrawImage(this.img, (float)currentX, (float)currentY, (float)width, (float)height);
+			buffer.DrawImage(this.img, (float)currentX, (float)currentY, width, height);
 			// Fade-in: a black overlay is drawn over the image during the first second, and its
 			// alpha falls from 255 to 0. For example, 0.5 s in gives alpha 127.
 			if (timeSec < this.startTimeSec + FADE_TIME) {
@@ -169,8 +169,7 @@ namespace GigaShooter.Slide {
 										new Point(120, 300), new Point(120,220)));
 			slideList.Add(new SlideText(87, 99999999.0, "THE END", font, 255, 255, 255,
 										new Point(200, 220), new Point(200, 220)));
-			SlideShow endingSlideShow = new SlideShow(slideList);
-			return endingSlideShow;
+			return new SlideShow(slideList);
 		}
 	}
 }

@@ -50,18 +50,15 @@ namespace GigaShooter.Sound {
         }
 		public void Play(string sound) {
 			// An unregistered name throws KeyNotFoundException.
-			SoundEntry sndEntry = soundMap[sound];
-			sndEntry.Play();
+			soundMap[sound].Play();
 		}
 		public void playDamage() {
 			// Postfix ++ binds tighter than %, so this cycles damage_0 through damage_4. For
 			// example, idx 7 gives damage_2.
-			SoundEntry sndEntry = soundMap["damage_" + idx++ % 5 + ".wav"];
-			sndEntry.Play();
+			soundMap["damage_" + idx++ % 5 + ".wav"].Play();
 		}
 		public void Stop(string sound) {
-			SoundEntry sndEntry = soundMap[sound];
-			sndEntry.Stop();
+			soundMap[sound].Stop();
 		}
 		public void Close() {
 			foreach (SoundEntry sndEntry in soundMap.Values) {
