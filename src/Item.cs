@@ -34,7 +34,7 @@ namespace GigaShooter {
 			this.used = false;
 		}
 
-		public Type GetType() {
+		public Type GetItemType() {
 			return this.type;
 		}
 

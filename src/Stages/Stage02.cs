@@ -27,18 +27,17 @@ namespace GigaShooter.Stages
 
             // Eight groups at 20, 22, up to 34.
             var TIMING = 20.0;
-            // X座標 is passed as the second argument, the slot the other calls fill with heights.
-            // The list evaluates to 180, 60, 240, 480, 300, 420, 300, 0.
-            foreach (var X座標 in new int[] { 30 * 6, 30 * 2, 30 * 8, 32 * 15, 30 * 10, 30 * 14, 30 * 10, 0 })
+            // The heights evaluate to 180, 60, 240, 480, 300, 420, 300, 0.
+            foreach (var Y座標 in new int[] { 30 * 6, 30 * 2, 30 * 8, 32 * 15, 30 * 10, 30 * 14, 30 * 10, 0 })
             {
                 // An eye plus five bullet entries with arguments 0 to 0.8, all at the same
                 // position and timing.
-                enemyList.Add(new Enemy(出現位置X, X座標, TIMING, EnemyImpls.YELLOW_EYE));
-                enemyList.Add(new Enemy(出現位置X, X座標, TIMING, EnemyImpls.YELLOW_BULLET_1(0)));
-                enemyList.Add(new Enemy(出現位置X, X座標, TIMING, EnemyImpls.YELLOW_BULLET_1(0.2)));
-                enemyList.Add(new Enemy(出現位置X, X座標, TIMING, EnemyImpls.YELLOW_BULLET_1(0.4)));
-                enemyList.Add(new Enemy(出現位置X, X座標, TIMING, EnemyImpls.YELLOW_BULLET_1(0.6)));
-                enemyList.Add(new Enemy(出現位置X, X座標, TIMING, EnemyImpls.YELLOW_BULLET_1(0.8)));
+                enemyList.Add(new Enemy(出現位置X, Y座標, TIMING, EnemyImpls.YELLOW_EYE));
+                enemyList.Add(new Enemy(出現位置X, Y座標, TIMING, EnemyImpls.YELLOW_BULLET_1(0)));
+                enemyList.Add(new Enemy(出現位置X, Y座標, TIMING, EnemyImpls.YELLOW_BULLET_1(0.2)));
+                enemyList.Add(new Enemy(出現位置X, Y座標, TIMING, EnemyImpls.YELLOW_BULLET_1(0.4)));
+                enemyList.Add(new Enemy(出現位置X, Y座標, TIMING, EnemyImpls.YELLOW_BULLET_1(0.6)));
+                enemyList.Add(new Enemy(出現位置X, Y座標, TIMING, EnemyImpls.YELLOW_BULLET_1(0.8)));
                 TIMING += 2.0;
             }
 

@@ -31,14 +31,14 @@ namespace GigaShooter.Stages
 
             // A two-thick wall at 24.5 and 24.75 covers every row except 6 and 9, which are the
             // openings.
-            for (int x = 0; x < 15; x++)
+            for (int i = 0; i < 15; i++)
             {
-                switch (x)
+                switch (i)
                 {
                     case 6: case 9: continue;
                 }
-                enemyList.Add(new Enemy(出現位置X, 32 * x, 24.5, EnemyImpls.BLOCK));
-                enemyList.Add(new Enemy(出現位置X, 32 * x, 24.75, EnemyImpls.BLOCK));
+                enemyList.Add(new Enemy(出現位置X, 32 * i, 24.5, EnemyImpls.BLOCK));
+                enemyList.Add(new Enemy(出現位置X, 32 * i, 24.75, EnemyImpls.BLOCK));
             }
             // From 25 to 29.75 (20 steps of 0.25), rows 6 and 9 carry STRAIGHT_SMALL between block
             // rows 5, 7, 8 and 10.
